@@ -49,22 +49,21 @@ namespace Aldario.PdfViewer.WpfApp
 
                 if (args.Length > 0)
                 {
-                    // With three or more arguments the search term is read from index 1 and the
-                    // path from index 2, so index 0 is never used here.
-                    if (args.Length > 2)
+                    // With two or more arguments the search term is read from index 0 and the
+                    // path from index 1; the args hold no program path.
+                    if (args.Length > 1)
                     {
                         // Yields null when the argument lacks the "search=" prefix, and
                         // isValidSearchTerm then rejects it.
-                        argSearchTerm = parseSearchTerm(args[1]);
-                        argFilePath = parseFilePath(args[2]);
+                        argSearchTerm = parseSearchTerm(args[0]);
+                        argFilePath = parseFilePath(args[1]);
                         // The && short-circuits, so isValidFilePath is skipped when the term is
                         // invalid.
                         ArgsValid = isValidSearchTerm(argSearchTerm) && isValidFilePath(argFilePath);
                     }
                     else
                     {
-                        // One or two arguments: only the first is taken as the file path and a
-                        // second argument is ignored.
+                        // One argument: it is the file path.
                         argFilePath = parseFilePath(args[0]);
                         ArgsValid = isValidFilePath(argFilePath);
                     }

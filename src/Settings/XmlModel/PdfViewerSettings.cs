@@ -1,0 +1,28 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Aldario.PdfViewer.WpfApp.Settings.XmlModel {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1590.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public class PdfViewerSettings {
+        
+        private PdfViewerSettingsLayoutSettings layoutSettingsField;
+        
+        /// <remarks/>
+        public PdfViewerSettingsLayoutSettings LayoutSettings {
+            get {
+                return this.layoutSettingsField;
+            }
+            set {
+                this.layoutSettingsField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using Aldario.PdfViewer.UI.Desktop.ViewModels;
+using NLog;
+using Xunit;
+
+namespace Aldario.PdfViewer.WpfApp.Tests
+{
+    public class AboutAndLoggingTests
+    {
+        [Fact]
+        public void AboutCommandRaisesAboutButtonClickedAndTheAboutViewGivesVersionAndLicence()
+        {
+            // A MainViewModel of its own: the main window's handler would open the WPF dialog.
+            var mainViewModel = new MainViewModel();
+            var raised = 0;
+            mainViewModel.AboutButtonClicked += (sender, e) => raised++;
+
+            mainViewModel.AboutCommand.Execute(null);
+
+            Assert.Equal(1, raised);
+            var about = new AboutWindowViewModel();
+            Assert.NotNull(about.Version);
+            Assert.Equal("NotLicensed", about.LicenseStatus);
+        }
+
+        [Fact]
+        public void NLogConfigWritesLogCsvInTheCommonApplicationDataFolder()
+        {
+            // NLog.config beside the program is loaded as the exe loads it.
+            LogManager.Setup().LoadConfigurationFromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NLog.config"));
+            var line = "log test " + Guid.NewGuid();
+
+            LogManager.GetCurrentClassLogger().Info(line);
+            LogManager.Flush();
+
+            var filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ALDARIO", "PdfViewer", "logs", "log.csv");
+            using (var reader = new StreamReader(new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                Assert.Contains(",Info,Aldario.PdfViewer.WpfApp.Tests.AboutAndLoggingTests," + line + ",", reader.ReadToEnd());
+            }
+        }
+    }
+}
