@@ -53,9 +53,9 @@ namespace Aldario.PdfViewer.WpfApp
         {
             _logger.Debug("Loading assembly '{0}' ...", args.Name);
 
-            // Returns the requesting assembly rather than the one asked for, which is null when
-            // the runtime supplies none.
-            return args.RequestingAssembly;
+            // Only logs: null lets the runtime report the missing assembly, or fall back to the
+            // neutral resources for a satellite, instead of binding a wrong assembly.
+            return null;
         }
 
         private static void CurrentDomain_AssemblyLoad(object sender, AssemblyLoadEventArgs args)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Aldario.PdfViewer.UI.Desktop.ViewModels;
 using NLog;
 using Xunit;
@@ -39,6 +40,17 @@ namespace Aldario.PdfViewer.WpfApp.Tests
             {
                 Assert.Contains(",Info,Aldario.PdfViewer.WpfApp.Tests.AboutAndLoggingTests," + line + ",", reader.ReadToEnd());
             }
+        }
+
+        [Fact]
+        public void AssemblyResolveHandlerNeverBindsTheRequestingAssemblyInPlaceOfTheOneAskedFor()
+        {
+            // The handler that Main registers, called as the runtime calls it for a satellite
+            // assembly that is not there.
+            var handler = typeof(EntryPoint).GetMethod("CurrentDomain_AssemblyResolve", BindingFlags.NonPublic | BindingFlags.Static);
+            var args = new ResolveEventArgs("Aldario.PdfViewer.WpfApp.resources, Culture=de", typeof(EntryPoint).Assembly);
+
+            Assert.Null(handler.Invoke(null, new object[] { AppDomain.CurrentDomain, args }));
         }
     }
 }
