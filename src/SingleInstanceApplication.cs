@@ -61,8 +61,8 @@ namespace Aldario.PdfViewer.WpfApp
 
             _logger.Debug("Initializing settings ...");
 
-            var pdfViewerXmlSettingsManager = new PdfViewerXmlSettingsFileManager();
-            var pdfViewerXmlSettings = pdfViewerXmlSettingsManager.Load();
+            var pdfViewerXmlSettingsFileManager = new PdfViewerXmlSettingsFileManager();
+            var pdfViewerXmlSettings = pdfViewerXmlSettingsFileManager.Load();
             // Null when there is no file, the file failed to load, or either nested element is
             // missing; defaults are kept in all these cases.
             var mainViewLayoutXmlSettings = getMainViewLayoutXmlSettings(pdfViewerXmlSettings);
@@ -120,13 +120,13 @@ namespace Aldario.PdfViewer.WpfApp
             new MainViewLayoutService().ApplyViewModel(_mainWindowViewModel.MainViewModel, mainViewLayoutModel);
             new PdfViewerSettingsManager().ApplyLayout(mainViewLayoutModel, mainViewLayoutSettings);
 
-            var pdfViewerXmlSettingsManager = new PdfViewerXmlSettingsFileManager();
+            var pdfViewerXmlSettingsFileManager = new PdfViewerXmlSettingsFileManager();
             // Always builds a fresh tree, so the saved file holds only the main view widths and
             // drops anything else the loaded file held.
-            var pdfViewerXmlSettings = pdfViewerXmlSettingsManager.Create();
+            var pdfViewerXmlSettings = pdfViewerXmlSettingsFileManager.Create();
             var mainViewLayoutXmlSettings = getMainViewLayoutXmlSettings(pdfViewerXmlSettings);
             new PdfViewerXmlSettingsManager().ApplySettings(mainViewLayoutSettings, mainViewLayoutXmlSettings);
-            pdfViewerXmlSettingsManager.Save(pdfViewerXmlSettings);
+            pdfViewerXmlSettingsFileManager.Save(pdfViewerXmlSettings);
 
             _logger.Trace("EXIT {0}()", nameof(OnExit));
             // Settings are saved before base.OnExit, which raises the Exit event.
